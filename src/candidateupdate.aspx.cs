@@ -1251,4 +1251,93 @@ public partial class CandidateUpdate : System.Web.UI.Page
         Response.Write("window.open('Profile.aspx','_self')");
         Response.Write("</script>");
     }
+
+    protected void drpval(string sql, DropDownList list, params object[] values)
+    {
+        // The list is filled from the first column after a not-chosen item. The item selected
+        // before stays selected when it is still there. values go to @p0, @p1, ...
+        string selected = list.SelectedValue;
+        SqlConnection Con = new SqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["myCon"].ConnectionString);
+        SqlDataAdapter adap = new SqlDataAdapter(sql, Con);
+        for (int i = 0; i < values.Length; i++)
+        {
+            adap.SelectCommand.Parameters.AddWithValue("@p" + i, values[i]);
+        }
+        DataSet ds = new DataSet();
+        adap.Fill(ds);
+        list.Items.Clear();
+        list.Items.Add(new ListItem("Select", ""));
+        foreach (DataRow dr in ds.Tables[0].Rows)
+        {
+            if (dr[0] != DBNull.Value)
+            {
+                list.Items.Add(dr[0].ToString());
+            }
+        }
+        if (list.Items.FindByValue(selected) != null)
+        {
+            list.SelectedValue = selected;
+        }
+    }
+    protected object avail(string sql, string column)
+    {
+        SqlConnection Con = new SqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["myCon"].ConnectionString);
+        SqlCommand cmd = new SqlCommand(sql, Con);
+        Con.Open();
+        SqlDataReader read = cmd.ExecuteReader();
+        object val = null;
+        if (read.Read())
+        {
+            val = read[column];
+        }
+        Con.Close();
+        return val;
+    }
+    // The digits name the c_id of the dropdown table that holds the list.
+    protected void avail10100(string country)
+    {
+        drpval("select State from dropdown where c_id = 101 and Country = @p0", drState, country);
+    }
+    protected void avail10200(string country, string state)
+    {
+        drpval("select District from dropdown where c_id = 102 and Country = @p0 and State = @p1", drDistrict, country, state);
+    }
+    // name is the column to list, as in "select Country from dropdown where c_id = 103".
+    protected void avail10300(string name)
+    {
+        drpval("select [" + name + "] from dropdown where c_id = 103", drCountryLiveIn);
+    }
+    // name is "Country", or the resident status whose column lists its current countries.
+    protected void avail13100(string name)
+    {
+        drpval("select [" + name + "] from dropdown where c_id = 131", drCurrentCountry);
+    }
+    protected void avail13200(string country, string name)
+    {
+        drpval("select [" + name + "] from dropdown where c_id = 132 and Country = @p0", drCurrentState, country);
+    }
+    protected void avail13300(string country, string state, string name)
+    {
+        drpval("select [" + name + "] from dropdown where c_id = 133 and Country = @p0 and State = @p1", drCurrentDistrict, country, state);
+    }
+    protected void avail11400()
+    {
+        drpval("select State from dropdown where c_id = 114", drState);
+    }
+    protected void avail11500(string pin)
+    {
+        drpval("select District from dropdown where c_id = 115 and PIN = @p0", drDistrict, pin);
+    }
+    protected void avail1023(string level)
+    {
+        drpval("select Category from dropdown where c_id = 1023 and Level = @p0", drProfessionCat, level);
+    }
+    protected void avail1024(string category)
+    {
+        drpval("select SubCategory from dropdown where c_id = 1024 and Category = @p0", drProfessionSubCat, category);
+    }
+    protected void setExp10501(string years)
+    {
+        drpval("select Months from dropdown where c_id = 105 and Years = @p0", drExperience, years);
+    }
 }
