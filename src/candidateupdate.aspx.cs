@@ -136,8 +136,8 @@ public partial class CandidateUpdate : System.Web.UI.Page
                     {
                         drResidentList.Visible = true;
 
-                        // The stored short form "Citizen by Reg" maps to the list item "Citizen by
-                        // Registered". btnRegister_Click maps it back before saving.
+                        // The stored forms "Citizen by Reg" and "Work permit" map to the list items
+                        // "Citizen by Registered" and "Work Permit". btnRegister_Click maps them back before saving.
                         if (res == "Citizen by Born")
                         {
                             drResidentList.SelectedValue = "Citizen by Born";
@@ -145,6 +145,10 @@ public partial class CandidateUpdate : System.Web.UI.Page
                         else if (res == "Citizen by Reg")
                         {
                             drResidentList.SelectedValue = "Citizen by Registered";
+                        }
+                        else if (res == "Work permit")
+                        {
+                            drResidentList.SelectedValue = "Work Permit";
                         }
                         else
                         {
@@ -394,9 +398,9 @@ public partial class CandidateUpdate : System.Web.UI.Page
         {
             // TryParse leaves d at 0 when the year is empty or not a number.
             int.TryParse(txtBYear.Text, out d);
-            // Any year divisible by 4 gives 29 days: 1996 gives 29 and 1997 gives 28. A year that
+            // A leap year gives 29 days: 1996 and 2000 give 29, 1997 and 1900 give 28. A year that
             // failed to parse is 0, which also gives 29.
-            if ((d % 4 == 0) || (d % 100 == 0) || (d % 400 == 0))
+            if ((d % 4 == 0 && d % 100 != 0) || (d % 400 == 0))
             {
                 if (drBDay.Items.Count > 0)
                 {
@@ -487,7 +491,7 @@ public partial class CandidateUpdate : System.Web.UI.Page
     }
     protected void drProfessional_SelectedIndexChanged(object sender, EventArgs e)
     {
-        avail1024(drProfessional.SelectedValue);
+        avail1023(drProfessional.SelectedValue);
         drProfessionCat.Focus();
     }
     protected void drProfessionCat_SelectedIndexChanged(object sender, EventArgs e)
@@ -595,7 +599,7 @@ public partial class CandidateUpdate : System.Web.UI.Page
         String str1, str4, str3, str2;
         SqlConnection Con = new SqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["myCon"].ConnectionString);
 
-        str1 = "select count(ExpNum) from JS_ReqCand where Email_ID=@email";
+        str1 = "select count(ExpNum) from JS_Experience where Email_ID=@email";
 
         SqlCommand cmd = new SqlCommand(str1, Con);
         cmd.Parameters.AddWithValue("@email", Session["Email"].ToString());
@@ -603,9 +607,8 @@ public partial class CandidateUpdate : System.Web.UI.Page
         Con.Open();
 
         qualNumber = Convert.ToInt32(cmd.ExecuteScalar());
-        // The count here comes from ExpNum in JS_ReqCand, not from JS_Experience. It is joined in
-        // front of the box text the same way: a count of 1 and "3" give "13". The result stays in
-        // the box for the next click.
+        // The count of this email's JS_Experience rows is joined in front of the box text the same
+        // way: a count of 1 and "3" give "13". The result stays in the box for the next click.
         str3 = qualNumber.ToString() + ExpNum.Text;
         ExpNum.Text = str3;
 
@@ -865,6 +868,12 @@ public partial class CandidateUpdate : System.Web.UI.Page
         builder.Append(") VALUES (@direNo,@ext,@createdate,@surename,@type,@size);");
         SqlConnection Con = new SqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["myCon"].ConnectionString);
         SqlCommand sqlCmd = new SqlCommand(builder.ToString(), Con);
+        sqlCmd.Parameters.AddWithValue("@direNo", Session["Email"].ToString());
+        sqlCmd.Parameters.AddWithValue("@ext", Path.GetExtension(stream.Name));
+        sqlCmd.Parameters.AddWithValue("@createdate", DateTime.Now.ToString());
+        sqlCmd.Parameters.AddWithValue("@surename", Path.GetFileName(stream.Name));
+        sqlCmd.Parameters.AddWithValue("@type", MimeMapping.GetMimeMapping(stream.Name));
+        sqlCmd.Parameters.AddWithValue("@size", h);
 
         Con.Open();
         sqlCmd.ExecuteNonQuery();
@@ -1128,7 +1137,7 @@ public partial class CandidateUpdate : System.Web.UI.Page
             {
                 Div1.Visible = true;
                 lblAgree.Visible = true;
-                lblAgree.Text = "Please Fill the Form First";
+                lblAgree.Text = "Please Fill the Form First<br>" + lblAgree.Text;
 
             }
         }
