@@ -16,6 +16,13 @@
         }
         Session["LogInTime"] = DateTime.Now.ToString();
         Session["TimeZone"] = TimeZoneInfo.Local.Id;
+        using (var con = new System.Data.SqlClient.SqlConnection(ConfigurationManager.ConnectionStrings["myCon"].ConnectionString))
+        {
+            var cmd = new System.Data.SqlClient.SqlCommand("select ID from JobMaster where Email=@Email", con);
+            cmd.Parameters.AddWithValue("@Email", txtEmail.Text);
+            con.Open();
+            Session["uid"] = cmd.ExecuteScalar();
+        }
         Response.Redirect("candidateupdate.aspx");
     }
 </script>

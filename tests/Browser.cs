@@ -70,7 +70,10 @@ public class Browser
             {
                 string name = input.GetAttribute("name");
                 var file = files.TryGetValue(name, out var x) ? x : ("", new byte[0]);
-                multi.Add(new ByteArrayContent(file.Item2), name, file.Item1);
+                // Set by hand: Add(content, name, fileName) refuses the empty file name a browser sends with no file chosen.
+                var part = new ByteArrayContent(file.Item2);
+                part.Headers.ContentDisposition = new System.Net.Http.Headers.ContentDispositionHeaderValue("form-data") { Name = $"\"{name}\"", FileName = $"\"{file.Item1}\"" };
+                multi.Add(part);
             }
             content = multi;
         }

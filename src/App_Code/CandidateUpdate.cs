@@ -1,3 +1,4 @@
+namespace JobMaster {
 public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState {
     protected Microsoft.Web.UI.ScriptManager ScriptManager1;
     protected ASP.control_header_seeker_ascx Header_Seeker1;
@@ -137,7 +138,7 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
             sqlConnection.Open();
             string cmdText = "select State_nm from tblState where Count_id in(select Count_id from tblCountry where Country=@Country)";
             System.Data.SqlClient.SqlCommand selectCommand = new System.Data.SqlClient.SqlCommand(cmdText, sqlConnection);
-            selectCommand.Parameters.AddWithValue("@Country", this.drCountryCTZEN.SelectedItem.Text);
+            selectCommand.Parameters.AddWithValue("@Country", this.drCurrentCountry.SelectedItem.Text);
             System.Data.SqlClient.SqlDataAdapter sqlDataAdapter = new System.Data.SqlClient.SqlDataAdapter();
             System.Data.DataSet dataSet = new System.Data.DataSet();
             sqlDataAdapter.SelectCommand = selectCommand;
@@ -161,8 +162,8 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
             sqlConnection.Open();
             string cmdText = "select Dist_nm from tblDistrict where Count_id in(select Count_id from tblCountry where Country=@Country) and State_id in(select State_id from tblState where State_nm=@State)";
             System.Data.SqlClient.SqlCommand selectCommand = new System.Data.SqlClient.SqlCommand(cmdText, sqlConnection);
-            selectCommand.Parameters.AddWithValue("@Country", this.drCountryCTZEN.SelectedItem.Text);
-            selectCommand.Parameters.AddWithValue("@State", this.drState.SelectedItem.Text);
+            selectCommand.Parameters.AddWithValue("@Country", this.drCurrentCountry.SelectedItem.Text);
+            selectCommand.Parameters.AddWithValue("@State", this.drCurrentState.SelectedItem.Text);
             System.Data.SqlClient.SqlDataAdapter sqlDataAdapter = new System.Data.SqlClient.SqlDataAdapter();
             System.Data.DataSet dataSet = new System.Data.DataSet();
             sqlDataAdapter.SelectCommand = selectCommand;
@@ -1512,4 +1513,5 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
     protected void drState1_SelectedIndexChanged(object sender, System.EventArgs e) {
         this.CurrentDistrict();
     }
+}
 }
