@@ -264,7 +264,7 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
             this.drQualification.SelectedItem.Text = dataSet.Tables[0].Rows[0][32].ToString();
             System.Web.UI.WebControls.ListItem listItem3 = this.drExp.Items.FindByText(dataSet.Tables[0].Rows[0][20].ToString());
             this.drExp.SelectedIndex = this.drExp.Items.IndexOf(listItem3);
-            if (this.drExp.SelectedItem.Text != "Work Experience" && this.drExp.SelectedItem.Text != "Fresher") {
+            if (this.drExp.SelectedItem.Text != "Work Experience?" && this.drExp.SelectedItem.Text != "Fresher") {
                 System.Web.UI.WebControls.ListItem listItem4 = this.drExperience.Items.FindByText(dataSet.Tables[0].Rows[0][21].ToString());
                 this.drExperience.SelectedIndex = this.drExperience.Items.IndexOf(listItem4);
                 this.drExperience.Enabled = true;
