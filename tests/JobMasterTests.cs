@@ -83,7 +83,7 @@ public class JobMasterTests
 
     static void AddExperience(Browser b, string num)
     {
-        foreach (var (box, text) in new[] { ("ExpNum", num), ("ExpComapny", "Infosys, Mysore"), ("ExpSal", "30000"), ("ExpDuration", "1 year"), ("ExpFieldOfWork", "Android") })
+        foreach (var (box, text) in new[] { ("ExpNum", num), ("ExpComapny", "Mysore Softlabs"), ("ExpSal", "30000"), ("ExpDuration", "1 year"), ("ExpFieldOfWork", "Android") })
             b.Set(box, text);
         b.PostBack("lnkSubmitExp");
     }
