@@ -153,8 +153,7 @@ Duration <asp:TextBox ID="ExpDuration" runat="server" /> Field of work <asp:Text
     <asp:ListItem Value="webOS">webOS</asp:ListItem>
     <asp:ListItem Value="Tizen">Tizen</asp:ListItem>
     <asp:ListItem Value="KaiOS">KaiOS</asp:ListItem>
-    <asp:ListItem Value="Firefox OS">Firefox OS</asp:ListItem>
-    <asp:ListItem Value="Sailfish OS">Sailfish OS</asp:ListItem></asp:ListBox>
+    <asp:ListItem Value="Firefox OS">Firefox OS</asp:ListItem></asp:ListBox>
 <asp:Label ID="lblMsg" runat="server" Text="Chosen: " /><asp:Label ID="TextBox1" runat="server" />
 <asp:LinkButton ID="lnkClear" runat="server" Text="Clear" OnClick="lnkClear_Click" />
 </fieldset>

@@ -196,7 +196,7 @@ public class CandidateUpdateTests
     public void MobileSkillsAreSummedUpAndCleared()
     {
         var b = SignedIn("kiran.das@example.com");
-        b.Set("drLang", new[] { "Android", "iOS", "BlackBerry", "Tizen" });
+        b.Set("drLang", new[] { "Android", "iOS", "BlackBerry", b.Options("drLang").Last() });
         b.PostBack("drLang");
         Assert.Equal("Android, iOS, BlackBerry...", b.Text("TextBox1"));
         Assert.Equal(4, Browser.Db("select acctypes from LknowledgeMobType where email_id = 'kiran.das@example.com'").Count);
@@ -244,8 +244,6 @@ public class CandidateUpdateTests
     public void StoringTheNoteRecordsIt()
     {
         var b = SignedIn("rahul.nair@example.com");
-        b.Click("btnRegister");
-        b.Get("candidateupdate.aspx");
         b.Click("ImageButton1");
         var row = Browser.Db("select direNo, ext, surename, type, size from DocFileUploadsNew").Last();
         Assert.Equal(new[] { "rahul.nair@example.com", ".txt", "1.txt", "text/plain" }, row.Take(4));
@@ -258,6 +256,8 @@ public class CandidateUpdateTests
         var b = SignedIn("asha.verma@example.com");
         b.Click("ImageButton2");
         Assert.Contains("window.open('Profile.aspx','_self')", b.Page.Source.Text);
+        b.Get("Profile.aspx");
+        Assert.Contains("Asha", b.Text("dvProfile"));
 
         var guest = SignedIn("");
         Assert.Null(guest.Page.GetElementById("ImageButton2"));

@@ -179,8 +179,9 @@ public class JobMasterTests
     public void BackGoesToTheAccountPage()
     {
         var b = Open();
-        Record.Exception(() => b.Click("ImageButton2"));
+        b.Click("ImageButton2");
         Assert.Equal("/JobMaster/SeekerAccount.aspx", b.Url.AbsolutePath);
+        Assert.Contains("Asha", b.Text("dvAccount"));
     }
 
     [Fact]
