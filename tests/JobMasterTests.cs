@@ -21,7 +21,7 @@ public class JobMasterTests
     [Fact]
     public void LoadShowsTheCandidate()
     {
-        Browser.Db("update JobLogin set LastUpdateTime = '' where ID = 1");
+        Browser.Db("update JobLogin set LastUpdateTime = '' where ID = 1; update JobMaster set HQual = 'Graduate' where ID = 1");
         var b = Open();
         Assert.NotEqual("", Browser.Db("select LastUpdateTime from JobLogin where ID = 1")[0][0]);
         Assert.Equal(new[] { "Asha", "Verma", "1990", "08", "15" }, new[] { "txtFName", "txtLName", "txtBYear", "drBMonth", "drBDay" }.Select(b.Value));
@@ -43,15 +43,34 @@ public class JobMasterTests
         Assert.Equal("You Have Successfully Changed Your Profile", b.Text("lblMsg"));
         Assert.Equal(new[] { "Kumari", "0484299999", "15/08/1990", "Female", "12 MG Road, Kochi", "Bangalore Urban" },
             Browser.Db("select MName, PhoneNo, Dob, Gender, PresentAddr, CurrentDistrict from JobMaster where ID = 1")[0]);
+        b.Set("drQualification", "Other");
+        b.PostBack("drQualification");
+        b.Set("txtHQ", "Diploma in Mobile Computing");
+        b.Click("btnRegister");
+        Assert.Equal("Diploma in Mobile Computing", Browser.Db("select HQual from JobMaster where ID = 1")[0][0]);
+    }
+
+    [Fact]
+    public void PageWithoutASessionGoesToSignIn()
+    {
+        foreach (var path in new[] { "JobMaster/candidateupdate.aspx?uid=1", "JobMaster/candidateupdate.aspx" })
+        {
+            var b = new Browser();
+            b.Get(path);
+            Assert.Equal("/HomeJobSeeker.aspx", b.Url.AbsolutePath);
+            Assert.DoesNotContain("Asha", b.Page.Source.Text);
+        }
     }
 
     [Fact]
     public void ResetEmptiesTheForm()
     {
         var b = Open();
+        b.Set("drGender", "Male");
         b.Click("btnReset");
         Assert.Equal(new[] { "", "", "", "00", "Day" }, new[] { "txtFName", "txtMobile", "txtEmail", "drBMonth", "drBDay" }.Select(b.Value));
         Assert.Equal("Select", Shown(b, "drGender"));
+        Assert.Equal(new[] { "Select", "Male", "Female" }, b.Page.QuerySelectorAll("select[name='drGender'] option").Select(o => o.TextContent));
     }
 
     static void AddQualification(Browser b, string num, string exam)
@@ -196,12 +215,17 @@ public class JobMasterTests
     }
 
     [Fact]
-    public void UploadWithoutAFileOrOverAStoredCvIsRefused()
+    public void UploadWithoutADocumentOrOverAStoredCvIsRefused()
     {
-        Browser.Db("update JobMaster set candidatecv = 'CV\\1old.txt' where ID = 1");
+        Browser.Db("update JobMaster set candidatecv = 'No CV Uploaded' where ID = 1");
         var b = Open();
         b.Click("ImageButton1");
         Assert.Equal("Please Click On The Browse Button Then Upload", b.Text("lblMsg"));
+        b.Attach("FileUpload1", "cv.aspx", Encoding.ASCII.GetBytes("Asha Verma, J2ME developer"));
+        b.Click("ImageButton1");
+        Assert.StartsWith("Please Upload Your CV As", b.Text("lblMsg"));
+        Assert.Equal("No CV Uploaded", Browser.Db("select candidatecv from JobMaster where ID = 1")[0][0]);
+        Browser.Db("update JobMaster set candidatecv = 'CV\\1old.txt' where ID = 1");
         b.Attach("FileUpload1", "new.txt", Encoding.ASCII.GetBytes("new"));
         b.Click("ImageButton1");
         Assert.StartsWith("You Have Already A CV Uploaded", b.Text("lblMsg"));

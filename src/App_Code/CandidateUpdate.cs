@@ -100,6 +100,9 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
         }
     }
     protected void Page_Load(object sender, System.EventArgs e) {
+        if (this.Session["uid"] == null) {
+            this.Response.Redirect("~/HomeJobSeeker.aspx");
+        }
         this.SetUpdateTime();
         this.inkSubmit.Attributes.Add("OnClick", "JavaScript:return validateQual();");
         this.lnkSubmitExp.Attributes.Add("OnClick", "JavaScript:return validateExp();");
@@ -622,6 +625,7 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
         this.Session["expr"] = 0;
         this.rbPassport.SelectedIndex = -1;
         this.drLang.SelectedIndex = 0;
+        this.drGender.SelectedIndex = 0;
         this.drGender.SelectedItem.Text = "Select";
         this.txtPrPin.Text = "";
         this.txtPePin.Text = "";
@@ -756,7 +760,7 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
             sqlParameter = sqlCommand.Parameters.Add("@SubCategory", System.Data.SqlDbType.VarChar, 50);
             sqlParameter.Direction = System.Data.ParameterDirection.Input;
             sqlParameter.Value = this.drProfessionSubCat.SelectedItem.Text;
-            string text2 = "";
+            string text2 = this.txtHQ.Text;
             if (this.drQualification.SelectedItem.Text != "Other") {
                 text2 = this.drQualification.SelectedItem.Text;
             }
@@ -833,6 +837,11 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
                         string text2 = "";
                         if (this.FileUpload1.HasFile) {
                             string text3 = this.FileUpload1.FileName.ToString();
+                            if (System.Array.IndexOf(new string[] { ".doc", ".docx", ".odt", ".pdf", ".rtf", ".txt" }, System.IO.Path.GetExtension(text3).ToLower()) < 0) {
+                                this.lblMsg.Visible = true;
+                                this.lblMsg.Text = "&nbsp;Please Upload Your CV As A .doc, .docx, .odt, .pdf, .rtf Or .txt File&nbsp;";
+                                return;
+                            }
                             string text4 = this.Server.MapPath("CV\\") + this.Session["uid"].ToString();
                             text4 += text3;
                             this.FileUpload1.SaveAs(text4);
@@ -844,6 +853,7 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
                         else {
                             this.lblMsg.Visible = true;
                             this.lblMsg.Text = "&nbsp;You did not specify a file to upload&nbsp;";
+                            return;
                         }
                         string text5 = "update JobMaster set candidatecv=@candidatecv where ID=@ID";
                         System.Data.SqlClient.SqlCommand sqlCommand2 = new System.Data.SqlClient.SqlCommand(text5, sqlConnection);
@@ -871,6 +881,9 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
                 catch (System.Exception ex) {
                     this.lblMsg.Visible = true;
                     this.lblMsg.Text = ex.Message.ToString();
+                }
+                finally {
+                    sqlConnection.Close();
                 }
             }
             catch (System.Exception ex2) {
@@ -1160,10 +1173,7 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
     }
     private void fnactivateday() {
         int year;
-        if (this.txtBYear.Text != "") {
-            year = System.Convert.ToInt32(this.txtBYear.Text);
-        }
-        else {
+        if (!int.TryParse(this.txtBYear.Text, out year)) {
             year = 2000;
         }
         string selectedItem = this.drBMonth.SelectedItem.Text;
@@ -1217,7 +1227,9 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
         finally {
             sqlConnection.Close();
             sqlConnection.Dispose();
-            sqlCommand.Dispose();
+            if (sqlCommand != null) {
+                sqlCommand.Dispose();
+            }
         }
     }
     protected void GridView1_Cancel(object sender, System.Web.UI.WebControls.GridViewCancelEditEventArgs e) {
@@ -1252,7 +1264,9 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
         finally {
             sqlConnection.Close();
             sqlConnection.Dispose();
-            sqlCommand.Dispose();
+            if (sqlCommand != null) {
+                sqlCommand.Dispose();
+            }
         }
     }
     protected void inkSubmit_Click(object sender, System.EventArgs e) {
@@ -1308,7 +1322,9 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
         finally {
             sqlConnection.Close();
             sqlConnection.Dispose();
-            sqlCommand.Dispose();
+            if (sqlCommand != null) {
+                sqlCommand.Dispose();
+            }
         }
     }
     protected void drQualification_SelectedIndexChanged(object sender, System.EventArgs e) {
@@ -1347,7 +1363,9 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
         finally {
             sqlConnection.Close();
             sqlConnection.Dispose();
-            sqlCommand.Dispose();
+            if (sqlCommand != null) {
+                sqlCommand.Dispose();
+            }
         }
     }
     protected void GridView2_Update(object sender, System.Web.UI.WebControls.GridViewUpdateEventArgs e) {
@@ -1388,7 +1406,9 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
         finally {
             sqlConnection.Close();
             sqlConnection.Dispose();
-            sqlCommand.Dispose();
+            if (sqlCommand != null) {
+                sqlCommand.Dispose();
+            }
         }
     }
     protected void GridView2_Edit(object sender, System.Web.UI.WebControls.GridViewEditEventArgs e) {
@@ -1459,7 +1479,9 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
         finally {
             sqlConnection.Close();
             sqlConnection.Dispose();
-            sqlCommand.Dispose();
+            if (sqlCommand != null) {
+                sqlCommand.Dispose();
+            }
         }
     }
     private void SetUpdateTime() {
@@ -1498,13 +1520,19 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
         catch (System.Exception ex) {
             this.lblMsg.Visible = true;
             this.lblMsg.Text = ex.Message;
-            sqlTransaction.Rollback();
+            if (sqlTransaction != null) {
+                sqlTransaction.Rollback();
+            }
         }
         finally {
             sqlConnection.Close();
             sqlConnection.Dispose();
-            sqlCommand.Dispose();
-            sqlTransaction.Dispose();
+            if (sqlCommand != null) {
+                sqlCommand.Dispose();
+            }
+            if (sqlTransaction != null) {
+                sqlTransaction.Dispose();
+            }
         }
     }
     protected void drCountryCTZEN1_SelectedIndexChanged(object sender, System.EventArgs e) {
