@@ -879,6 +879,7 @@ public partial class CandidateUpdate : System.Web.UI.Page
         sqlCmd.ExecuteNonQuery();
 
         Con.Close();
+        stream.Close();
     }
 
     protected void btnRegister_Click(object sender, ImageClickEventArgs e)
