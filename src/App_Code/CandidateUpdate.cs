@@ -211,10 +211,8 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
                 string value = text.Substring(0, 2);
                 string value2 = text.Substring(3, 2);
                 string text2 = text.Substring(6, 4);
-                System.Web.UI.WebControls.ListItem listItem = this.drBDay.Items.FindByValue(value);
-                this.drBDay.SelectedIndex = this.drBDay.Items.IndexOf(listItem);
-                System.Web.UI.WebControls.ListItem listItem2 = this.drBMonth.Items.FindByValue(value2);
-                this.drBMonth.SelectedIndex = this.drBMonth.Items.IndexOf(listItem2);
+                this.drBDay.SelectedIndex = this.drBDay.Items.IndexOf(this.drBDay.Items.FindByValue(value));
+                this.drBMonth.SelectedIndex = this.drBMonth.Items.IndexOf(this.drBMonth.Items.FindByValue(value2));
                 this.txtBYear.Text = text2;
             }
             else {
@@ -265,11 +263,9 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
             this.drProfessionSubCat.SelectedItem.Text = dataSet.Tables[0].Rows[0][30].ToString();
             this.FnShowQual();
             this.drQualification.SelectedItem.Text = dataSet.Tables[0].Rows[0][32].ToString();
-            System.Web.UI.WebControls.ListItem listItem3 = this.drExp.Items.FindByText(dataSet.Tables[0].Rows[0][20].ToString());
-            this.drExp.SelectedIndex = this.drExp.Items.IndexOf(listItem3);
+            this.drExp.SelectedIndex = this.drExp.Items.IndexOf(this.drExp.Items.FindByText(dataSet.Tables[0].Rows[0][20].ToString()));
             if (this.drExp.SelectedItem.Text != "Work Experience?" && this.drExp.SelectedItem.Text != "Fresher") {
-                System.Web.UI.WebControls.ListItem listItem4 = this.drExperience.Items.FindByText(dataSet.Tables[0].Rows[0][21].ToString());
-                this.drExperience.SelectedIndex = this.drExperience.Items.IndexOf(listItem4);
+                this.drExperience.SelectedIndex = this.drExperience.Items.IndexOf(this.drExperience.Items.FindByText(dataSet.Tables[0].Rows[0][21].ToString()));
                 this.drExperience.Enabled = true;
                 this.ShowExp();
             }
@@ -371,8 +367,7 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
         string s = NORROZA.GlobalConnection.common();
         NORROZA.DropData dropData = new NORROZA.DropData();
         dropData.Str = s;
-        System.Data.DataSet dataSet = new System.Data.DataSet();
-        dataSet = dropData.Qualification();
+        System.Data.DataSet dataSet = dropData.Qualification();
         this.drQualification.DataSource = dataSet;
         this.drQualification.DataMember = "tblQualification";
         this.drQualification.DataBind();
@@ -411,8 +406,7 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
         try {
             sqlConnection.Open();
             System.Data.SqlClient.SqlCommand sqlCommand = new System.Data.SqlClient.SqlCommand("SELECT Distinct Category AS A FROM  JobCategory where Profession=@Profession", sqlConnection);
-            System.Data.SqlClient.SqlParameter sqlParameter = new System.Data.SqlClient.SqlParameter();
-            sqlParameter = sqlCommand.Parameters.Add("@Profession", System.Data.SqlDbType.VarChar, 50);
+            System.Data.SqlClient.SqlParameter sqlParameter = sqlCommand.Parameters.Add("@Profession", System.Data.SqlDbType.VarChar, 50);
             sqlParameter.Direction = System.Data.ParameterDirection.Input;
             sqlParameter.Value = this.drProfessional.SelectedItem.Text;
             sqlCommand.ExecuteNonQuery();
@@ -440,8 +434,7 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
         try {
             sqlConnection.Open();
             System.Data.SqlClient.SqlCommand sqlCommand = new System.Data.SqlClient.SqlCommand("SELECT Distinct SubCategory AS A FROM  JobCategory where Profession=@Profession and Category=@Category", sqlConnection);
-            System.Data.SqlClient.SqlParameter sqlParameter = new System.Data.SqlClient.SqlParameter();
-            sqlParameter = sqlCommand.Parameters.Add("@Profession", System.Data.SqlDbType.VarChar, 50);
+            System.Data.SqlClient.SqlParameter sqlParameter = sqlCommand.Parameters.Add("@Profession", System.Data.SqlDbType.VarChar, 50);
             sqlParameter.Direction = System.Data.ParameterDirection.Input;
             sqlParameter.Value = this.drProfessional.SelectedItem.Text;
             sqlParameter = sqlCommand.Parameters.Add("@Category", System.Data.SqlDbType.VarChar, 50);
@@ -591,20 +584,19 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
         }
     }
     private void fnReset() {
-        System.Web.UI.WebControls.TextBox[] array = new System.Web.UI.WebControls.TextBox[10];
-        array[0] = this.txtFName;
-        array[1] = this.txtMName;
-        array[2] = this.txtLName;
-        array[3] = this.txtPrAddress;
-        array[4] = this.txtPeAddress;
-        array[5] = this.txtBYear;
-        array[6] = this.txtEmail;
-        array[7] = this.txtPassNo;
-        array[8] = this.txtMobile;
-        array[9] = this.txtPhone;
-        System.Web.UI.WebControls.TextBox[] array2 = array;
-        for (int i = 0; i < array2.Length; i++) {
-            System.Web.UI.WebControls.TextBox textBox = array2[i];
+        System.Web.UI.WebControls.TextBox[] array = new System.Web.UI.WebControls.TextBox[]{
+            this.txtFName,
+            this.txtMName,
+            this.txtLName,
+            this.txtPrAddress,
+            this.txtPeAddress,
+            this.txtBYear,
+            this.txtEmail,
+            this.txtPassNo,
+            this.txtMobile,
+            this.txtPhone
+        };
+        foreach (System.Web.UI.WebControls.TextBox textBox in array) {
             textBox.Text = "";
         }
         this.drBMonth.SelectedIndex = 0;
@@ -645,10 +637,8 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
         try {
             sqlConnection.Open();
             string text = "update JobMaster set FName=@FName,MName=@MName,LName=@LName,Dob=@Dob,Gender=@Gender,PresentAddr=@PresentAddr,PermanentAddr=@PermanentAddr,PIN1=@PIN1,PIN2=@PIN2,CountryLiveIn=@CountryLiveIn,ResidentialStatus=@ResidentialStatus,CountryCTZEN=@CountryCTZEN,State=@State,District=@District,Email=@Email,MobileNo=@MobileNo,PhoneNo=@PhoneNo,PassportNo=@PassportNo,ValidUpTo=@ValidUpTo,Experience=@Experience,YearOfExp=@YearOfExp,SubmitDate=@SubmitDate,Passport=@Passport,Profession=@Profession,Category=@Category,SubCategory=@SubCategory,HQual=@HQual,LangKnown=@LangKnown,CurrentCountry=@CurrentCountry,CurrentState=@CurrentState,CurrentDistrict=@CurrentDistrict where ID=@ID";
-            System.Data.SqlClient.SqlCommand sqlCommand = null;
-            sqlCommand = new System.Data.SqlClient.SqlCommand(text, sqlConnection);
-            System.Data.SqlClient.SqlParameter sqlParameter = new System.Data.SqlClient.SqlParameter();
-            sqlParameter = sqlCommand.Parameters.Add("@ID", System.Data.SqlDbType.VarChar, 50);
+            System.Data.SqlClient.SqlCommand sqlCommand = new System.Data.SqlClient.SqlCommand(text, sqlConnection);
+            System.Data.SqlClient.SqlParameter sqlParameter = sqlCommand.Parameters.Add("@ID", System.Data.SqlDbType.VarChar, 50);
             sqlParameter.Direction = System.Data.ParameterDirection.Input;
             sqlParameter.Value = this.Session["uid"].ToString();
             sqlParameter = sqlCommand.Parameters.Add("@FName", System.Data.SqlDbType.VarChar, 50);
@@ -665,14 +655,7 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
             sqlParameter.Value = this.drGender.SelectedItem.Text;
             sqlParameter = sqlCommand.Parameters.Add("@Dob", System.Data.SqlDbType.VarChar, 50);
             sqlParameter.Direction = System.Data.ParameterDirection.Input;
-            System.Data.SqlClient.SqlParameter dobParameter = sqlParameter;
-            string[] dobParts = new string[5];
-            dobParts[0] = this.drBDay.SelectedValue.ToString();
-            dobParts[1] = "/";
-            dobParts[2] = this.drBMonth.SelectedValue.ToString();
-            dobParts[3] = "/";
-            dobParts[4] = this.txtBYear.Text;
-            dobParameter.Value = string.Concat(dobParts);
+            sqlParameter.Value = this.drBDay.SelectedValue + "/" + this.drBMonth.SelectedValue + "/" + this.txtBYear.Text;
             sqlParameter = sqlCommand.Parameters.Add("@PresentAddr", System.Data.SqlDbType.VarChar, 1000);
             sqlParameter.Direction = System.Data.ParameterDirection.Input;
             sqlParameter.Value = this.txtPrAddress.Text;
@@ -806,8 +789,7 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
         else {
             if (this.drExp.SelectedItem.Text == "Fresher") {
                 this.Div2.Visible = false;
-                System.Web.UI.WebControls.ListItem listItem = this.drExperience.Items.FindByText("Fresher");
-                this.drExperience.SelectedIndex = this.drExperience.Items.IndexOf(listItem);
+                this.drExperience.SelectedIndex = this.drExperience.Items.IndexOf(this.drExperience.Items.FindByText("Fresher"));
                 this.drExperience.Enabled = false;
             }
         }
@@ -836,7 +818,7 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
                     if (text == "No CV Uploaded") {
                         string text2 = "";
                         if (this.FileUpload1.HasFile) {
-                            string text3 = this.FileUpload1.FileName.ToString();
+                            string text3 = this.FileUpload1.FileName;
                             if (System.Array.IndexOf(new string[] { ".doc", ".docx", ".odt", ".pdf", ".rtf", ".txt" }, System.IO.Path.GetExtension(text3).ToLower()) < 0) {
                                 this.lblMsg.Visible = true;
                                 this.lblMsg.Text = "&nbsp;Please Upload Your CV As A .doc, .docx, .odt, .pdf, .rtf Or .txt File&nbsp;";
@@ -937,14 +919,13 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
             selectCommand.Parameters.AddWithValue("@ID", this.Session["uid"].ToString());
             System.Data.SqlClient.SqlDataAdapter sqlDataAdapter = new System.Data.SqlClient.SqlDataAdapter();
             System.Data.DataSet dataSet = new System.Data.DataSet();
-            System.Data.SqlClient.SqlParameter sqlParameter = new System.Data.SqlClient.SqlParameter();
             sqlDataAdapter.SelectCommand = selectCommand;
             sqlDataAdapter.Fill(dataSet);
             if (dataSet.Tables[0].Rows.Count > 0) {
                 sqlCommand = new System.Data.SqlClient.SqlCommand("update JobMaster set companydetails=@companydetails,cursalary=@cursalary,duration=@duration,field=@field where ID=@ID", sqlConnection);
                 sqlCommand.Parameters.AddWithValue("@ID", this.Session["uid"].ToString());
                 System.Convert.ToInt32(this.Session["expr"]);
-                sqlParameter = sqlCommand.Parameters.Add("@companydetails", System.Data.SqlDbType.Text);
+                System.Data.SqlClient.SqlParameter sqlParameter = sqlCommand.Parameters.Add("@companydetails", System.Data.SqlDbType.Text);
                 sqlParameter.Direction = System.Data.ParameterDirection.Input;
                 sqlParameter.Value = txt[0].Text;
                 sqlParameter = sqlCommand.Parameters.Add("@cursalary", System.Data.SqlDbType.VarChar);
@@ -1492,7 +1473,6 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
         int index = this.timeZones.IndexOf(System.TimeZoneInfo.Local);
         System.TimeSpan utcOffset = this.timeZones[index].GetUtcOffset(this.UTC);
         System.DateTime dateTime = this.UTC.Add(utcOffset);
-        System.DateTime dateTime2 = dateTime;
         if (this.Session["uid"] != null) {
             id = this.Session["uid"].ToString();
         }
@@ -1507,7 +1487,7 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
             sqlTransaction = sqlConnection.BeginTransaction();
             sqlCommand = new System.Data.SqlClient.SqlCommand(cmdText, sqlConnection);
             sqlCommand.Transaction = sqlTransaction;
-            sqlCommand.Parameters.AddWithValue("@LastUpdateTime", System.Convert.ToString(dateTime2));
+            sqlCommand.Parameters.AddWithValue("@LastUpdateTime", System.Convert.ToString(dateTime));
             sqlCommand.Parameters.AddWithValue("@ID", id);
             int num = sqlCommand.ExecuteNonQuery();
             if (num == 1) {
