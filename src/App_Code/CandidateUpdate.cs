@@ -206,14 +206,14 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
             this.txtMName.Text = dataSet.Tables[0].Rows[0][2].ToString();
             this.txtLName.Text = dataSet.Tables[0].Rows[0][3].ToString();
             this.drGender.SelectedItem.Text = dataSet.Tables[0].Rows[0][4].ToString();
-            string text = dataSet.Tables[0].Rows[0][5].ToString();
-            if (text != "Empty") {
-                string value = text.Substring(0, 2);
-                string value2 = text.Substring(3, 2);
-                string text2 = text.Substring(6, 4);
-                this.drBDay.SelectedIndex = this.drBDay.Items.IndexOf(this.drBDay.Items.FindByValue(value));
-                this.drBMonth.SelectedIndex = this.drBMonth.Items.IndexOf(this.drBMonth.Items.FindByValue(value2));
-                this.txtBYear.Text = text2;
+            string dob = dataSet.Tables[0].Rows[0][5].ToString();
+            if (dob != "Empty") {
+                string day = dob.Substring(0, 2);
+                string month = dob.Substring(3, 2);
+                string year = dob.Substring(6, 4);
+                this.drBDay.SelectedIndex = this.drBDay.Items.IndexOf(this.drBDay.Items.FindByValue(day));
+                this.drBMonth.SelectedIndex = this.drBMonth.Items.IndexOf(this.drBMonth.Items.FindByValue(month));
+                this.txtBYear.Text = year;
             }
             else {
                 this.drBDay.SelectedIndex = 0;
@@ -242,17 +242,17 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
             this.drCurrentDistrict.SelectedItem.Text = dataSet.Tables[0].Rows[0][40].ToString();
             this.txtMobile.Text = dataSet.Tables[0].Rows[0][16].ToString();
             this.txtPhone.Text = dataSet.Tables[0].Rows[0][17].ToString();
-            string text3 = dataSet.Tables[0].Rows[0][18].ToString();
+            string passportNo = dataSet.Tables[0].Rows[0][18].ToString();
             this.TextBox1.Text = dataSet.Tables[0].Rows[0][34].ToString();
             this.Session["Language"] = this.TextBox1.Text;
-            if (text3 == "Empty" || text3 == "") {
+            if (passportNo == "Empty" || passportNo == "") {
                 this.ppassport.Visible = false;
                 this.rbPassport.SelectedIndex = 1;
             }
             else {
                 this.ppassport.Visible = true;
                 this.rbPassport.SelectedIndex = 0;
-                this.txtPassNo.Text = text3;
+                this.txtPassNo.Text = passportNo;
                 this.txtPDate.Text = dataSet.Tables[0].Rows[0][19].ToString();
             }
             this.FnProfessionShow();
@@ -287,7 +287,7 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
     private void ShowQual() {
         string s = NORROZA.GlobalConnection.common();
         System.Data.SqlClient.SqlConnection sqlConnection = new System.Data.SqlClient.SqlConnection(s);
-        string text = "select * from JobQualification where ID=@ID order by QualNum";
+        string cmdText = "select * from JobQualification where ID=@ID order by QualNum";
         string id = "";
         try {
             if (this.Session["uid"] != null) {
@@ -296,7 +296,7 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
             else {
                 id = this.Request.QueryString["uid"].ToString();
             }
-            System.Data.SqlClient.SqlCommand selectCommand = new System.Data.SqlClient.SqlCommand(text, sqlConnection);
+            System.Data.SqlClient.SqlCommand selectCommand = new System.Data.SqlClient.SqlCommand(cmdText, sqlConnection);
             selectCommand.Parameters.AddWithValue("@ID", id);
             System.Data.SqlClient.SqlDataAdapter sqlDataAdapter = new System.Data.SqlClient.SqlDataAdapter();
             System.Data.DataSet dataSet = new System.Data.DataSet();
@@ -326,7 +326,7 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
     private void ShowExp() {
         string s = NORROZA.GlobalConnection.common();
         System.Data.SqlClient.SqlConnection sqlConnection = new System.Data.SqlClient.SqlConnection(s);
-        string text = "select * from JobExperience where ID=@ID order by ExpNum";
+        string cmdText = "select * from JobExperience where ID=@ID order by ExpNum";
         string id = "";
         try {
             if (this.Session["uid"] != null) {
@@ -335,7 +335,7 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
             else {
                 id = this.Request.QueryString["uid"].ToString();
             }
-            System.Data.SqlClient.SqlCommand selectCommand = new System.Data.SqlClient.SqlCommand(text, sqlConnection);
+            System.Data.SqlClient.SqlCommand selectCommand = new System.Data.SqlClient.SqlCommand(cmdText, sqlConnection);
             selectCommand.Parameters.AddWithValue("@ID", id);
             System.Data.SqlClient.SqlDataAdapter sqlDataAdapter = new System.Data.SqlClient.SqlDataAdapter();
             System.Data.DataSet dataSet = new System.Data.DataSet();
@@ -584,7 +584,7 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
         }
     }
     private void fnReset() {
-        System.Web.UI.WebControls.TextBox[] array = new System.Web.UI.WebControls.TextBox[]{
+        System.Web.UI.WebControls.TextBox[] textBoxes = new System.Web.UI.WebControls.TextBox[]{
             this.txtFName,
             this.txtMName,
             this.txtLName,
@@ -596,7 +596,7 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
             this.txtMobile,
             this.txtPhone
         };
-        foreach (System.Web.UI.WebControls.TextBox textBox in array) {
+        foreach (System.Web.UI.WebControls.TextBox textBox in textBoxes) {
             textBox.Text = "";
         }
         this.drBMonth.SelectedIndex = 0;
@@ -636,8 +636,8 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
         System.Data.SqlClient.SqlConnection sqlConnection = new System.Data.SqlClient.SqlConnection(s);
         try {
             sqlConnection.Open();
-            string text = "update JobMaster set FName=@FName,MName=@MName,LName=@LName,Dob=@Dob,Gender=@Gender,PresentAddr=@PresentAddr,PermanentAddr=@PermanentAddr,PIN1=@PIN1,PIN2=@PIN2,CountryLiveIn=@CountryLiveIn,ResidentialStatus=@ResidentialStatus,CountryCTZEN=@CountryCTZEN,State=@State,District=@District,Email=@Email,MobileNo=@MobileNo,PhoneNo=@PhoneNo,PassportNo=@PassportNo,ValidUpTo=@ValidUpTo,Experience=@Experience,YearOfExp=@YearOfExp,SubmitDate=@SubmitDate,Passport=@Passport,Profession=@Profession,Category=@Category,SubCategory=@SubCategory,HQual=@HQual,LangKnown=@LangKnown,CurrentCountry=@CurrentCountry,CurrentState=@CurrentState,CurrentDistrict=@CurrentDistrict where ID=@ID";
-            System.Data.SqlClient.SqlCommand sqlCommand = new System.Data.SqlClient.SqlCommand(text, sqlConnection);
+            string cmdText = "update JobMaster set FName=@FName,MName=@MName,LName=@LName,Dob=@Dob,Gender=@Gender,PresentAddr=@PresentAddr,PermanentAddr=@PermanentAddr,PIN1=@PIN1,PIN2=@PIN2,CountryLiveIn=@CountryLiveIn,ResidentialStatus=@ResidentialStatus,CountryCTZEN=@CountryCTZEN,State=@State,District=@District,Email=@Email,MobileNo=@MobileNo,PhoneNo=@PhoneNo,PassportNo=@PassportNo,ValidUpTo=@ValidUpTo,Experience=@Experience,YearOfExp=@YearOfExp,SubmitDate=@SubmitDate,Passport=@Passport,Profession=@Profession,Category=@Category,SubCategory=@SubCategory,HQual=@HQual,LangKnown=@LangKnown,CurrentCountry=@CurrentCountry,CurrentState=@CurrentState,CurrentDistrict=@CurrentDistrict where ID=@ID";
+            System.Data.SqlClient.SqlCommand sqlCommand = new System.Data.SqlClient.SqlCommand(cmdText, sqlConnection);
             System.Data.SqlClient.SqlParameter sqlParameter = sqlCommand.Parameters.Add("@ID", System.Data.SqlDbType.VarChar, 50);
             sqlParameter.Direction = System.Data.ParameterDirection.Input;
             sqlParameter.Value = this.Session["uid"].ToString();
@@ -743,13 +743,13 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
             sqlParameter = sqlCommand.Parameters.Add("@SubCategory", System.Data.SqlDbType.VarChar, 50);
             sqlParameter.Direction = System.Data.ParameterDirection.Input;
             sqlParameter.Value = this.drProfessionSubCat.SelectedItem.Text;
-            string text2 = this.txtHQ.Text;
+            string hQual = this.txtHQ.Text;
             if (this.drQualification.SelectedItem.Text != "Other") {
-                text2 = this.drQualification.SelectedItem.Text;
+                hQual = this.drQualification.SelectedItem.Text;
             }
             sqlParameter = sqlCommand.Parameters.Add("@HQual", System.Data.SqlDbType.VarChar, 100);
             sqlParameter.Direction = System.Data.ParameterDirection.Input;
-            sqlParameter.Value = text2;
+            sqlParameter.Value = hQual;
             sqlParameter = sqlCommand.Parameters.Add("@LangKnown", System.Data.SqlDbType.VarChar, 1000);
             sqlParameter.Direction = System.Data.ParameterDirection.Input;
             sqlParameter.Value = this.TextBox1.Text;
@@ -814,38 +814,38 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
                     string cmdText = "select candidatecv from JobMaster where ID=@ID";
                     System.Data.SqlClient.SqlCommand sqlCommand = new System.Data.SqlClient.SqlCommand(cmdText, sqlConnection);
                     sqlCommand.Parameters.AddWithValue("@ID", this.Session["uid"].ToString());
-                    string text = (string)sqlCommand.ExecuteScalar();
-                    if (text == "No CV Uploaded") {
-                        string text2 = "";
+                    string storedCv = (string)sqlCommand.ExecuteScalar();
+                    if (storedCv == "No CV Uploaded") {
+                        string cvPath = "";
                         if (this.FileUpload1.HasFile) {
-                            string text3 = this.FileUpload1.FileName;
-                            if (System.Array.IndexOf(new string[] { ".doc", ".docx", ".odt", ".pdf", ".rtf", ".txt" }, System.IO.Path.GetExtension(text3).ToLower()) < 0) {
+                            string fileName = this.FileUpload1.FileName;
+                            if (System.Array.IndexOf(new string[] { ".doc", ".docx", ".odt", ".pdf", ".rtf", ".txt" }, System.IO.Path.GetExtension(fileName).ToLower()) < 0) {
                                 this.lblMsg.Visible = true;
                                 this.lblMsg.Text = "&nbsp;Please Upload Your CV As A .doc, .docx, .odt, .pdf, .rtf Or .txt File&nbsp;";
                                 return;
                             }
-                            string text4 = this.Server.MapPath("CV\\") + this.Session["uid"].ToString();
-                            text4 += text3;
-                            this.FileUpload1.SaveAs(text4);
-                            text2 = "CV\\" + this.Session["uid"].ToString() + text3;
-                            this.Session["cvpath"] = text2;
+                            string savePath = this.Server.MapPath("CV\\") + this.Session["uid"].ToString();
+                            savePath += fileName;
+                            this.FileUpload1.SaveAs(savePath);
+                            cvPath = "CV\\" + this.Session["uid"].ToString() + fileName;
+                            this.Session["cvpath"] = cvPath;
                             this.lblMsg.Visible = true;
-                            this.lblMsg.Text = "&nbsp;Your File Was Uploaded As " + text3 + "&nbsp;";
+                            this.lblMsg.Text = "&nbsp;Your File Was Uploaded As " + fileName + "&nbsp;";
                         }
                         else {
                             this.lblMsg.Visible = true;
                             this.lblMsg.Text = "&nbsp;You did not specify a file to upload&nbsp;";
                             return;
                         }
-                        string text5 = "update JobMaster set candidatecv=@candidatecv where ID=@ID";
-                        System.Data.SqlClient.SqlCommand sqlCommand2 = new System.Data.SqlClient.SqlCommand(text5, sqlConnection);
-                        System.Data.SqlClient.SqlParameter sqlParameter = new System.Data.SqlClient.SqlParameter("@ID", System.Data.SqlDbType.VarChar, 50);
-                        sqlParameter.Value = this.Session["uid"].ToString();
-                        sqlCommand2.Parameters.Add(sqlParameter);
-                        System.Data.SqlClient.SqlParameter sqlParameter2 = new System.Data.SqlClient.SqlParameter("@candidatecv", System.Data.SqlDbType.VarChar, 500);
-                        sqlParameter2.Value = text2;
-                        sqlCommand2.Parameters.Add(sqlParameter2);
-                        int num = sqlCommand2.ExecuteNonQuery();
+                        string updateText = "update JobMaster set candidatecv=@candidatecv where ID=@ID";
+                        System.Data.SqlClient.SqlCommand updateCommand = new System.Data.SqlClient.SqlCommand(updateText, sqlConnection);
+                        System.Data.SqlClient.SqlParameter idParameter = new System.Data.SqlClient.SqlParameter("@ID", System.Data.SqlDbType.VarChar, 50);
+                        idParameter.Value = this.Session["uid"].ToString();
+                        updateCommand.Parameters.Add(idParameter);
+                        System.Data.SqlClient.SqlParameter cvParameter = new System.Data.SqlClient.SqlParameter("@candidatecv", System.Data.SqlDbType.VarChar, 500);
+                        cvParameter.Value = cvPath;
+                        updateCommand.Parameters.Add(cvParameter);
+                        int num = updateCommand.ExecuteNonQuery();
                         if (num == 1) {
                             this.lblMsg.Visible = true;
                             this.lblMsg.Text = "&nbsp;Your CV Uploaded Successfully&nbsp;";
@@ -958,7 +958,7 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
         this.drBDay.Enabled = true;
     }
     private void populateday(int yr, string mon, System.Web.UI.WebControls.DropDownList drDay) {
-        string[] datasource = new string[]{
+        string[] days29 = new string[]{
             "01",
             "02",
             "03",
@@ -989,7 +989,7 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
             "28",
             "29"
         };
-        string[] datasource2 = new string[]{
+        string[] days28 = new string[]{
             "01",
             "02",
             "03",
@@ -1019,7 +1019,7 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
             "27",
             "28"
         };
-        string[] datasource3 = new string[]{
+        string[] days30 = new string[]{
             "01",
             "02",
             "03",
@@ -1051,7 +1051,7 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
             "29",
             "30"
         };
-        string[] datasource4 = new string[]{
+        string[] days31 = new string[]{
             "01",
             "02",
             "03",
@@ -1088,26 +1088,26 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
             if (yr % 4 == 0) {
                 if (yr % 100 == 0) {
                     if (yr % 400 == 0) {
-                        drDay.DataSource = datasource;
+                        drDay.DataSource = days29;
                     }
                     else {
-                        drDay.DataSource = datasource2;
+                        drDay.DataSource = days28;
                     }
                 }
                 else {
-                    drDay.DataSource = datasource;
+                    drDay.DataSource = days29;
                 }
             }
             else {
-                drDay.DataSource = datasource2;
+                drDay.DataSource = days28;
             }
         }
         else {
             if (mon == "September" || mon == "April" || mon == "June" || mon == "November") {
-                drDay.DataSource = datasource3;
+                drDay.DataSource = days30;
             }
             else {
-                drDay.DataSource = datasource4;
+                drDay.DataSource = days31;
             }
         }
         drDay.DataBind();
@@ -1169,28 +1169,28 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
         string s = NORROZA.GlobalConnection.common();
         System.Data.SqlClient.SqlConnection sqlConnection = new System.Data.SqlClient.SqlConnection(s);
         System.Data.SqlClient.SqlCommand sqlCommand = null;
-        string text = this.GridView1.DataKeys[e.RowIndex].Value.ToString();
-        System.Web.UI.WebControls.TextBox textBox = (System.Web.UI.WebControls.TextBox)this.GridView1.Rows[e.RowIndex].Cells[0].Controls[0];
-        System.Web.UI.WebControls.TextBox textBox2 = (System.Web.UI.WebControls.TextBox)this.GridView1.Rows[e.RowIndex].Cells[1].Controls[0];
-        System.Web.UI.WebControls.TextBox textBox3 = (System.Web.UI.WebControls.TextBox)this.GridView1.Rows[e.RowIndex].Cells[2].Controls[0];
-        System.Web.UI.WebControls.TextBox textBox4 = (System.Web.UI.WebControls.TextBox)this.GridView1.Rows[e.RowIndex].Cells[3].Controls[0];
-        System.Web.UI.WebControls.TextBox textBox5 = (System.Web.UI.WebControls.TextBox)this.GridView1.Rows[e.RowIndex].Cells[4].Controls[0];
-        System.Web.UI.WebControls.TextBox textBox6 = (System.Web.UI.WebControls.TextBox)this.GridView1.Rows[e.RowIndex].Cells[5].Controls[0];
-        System.Web.UI.WebControls.TextBox textBox7 = (System.Web.UI.WebControls.TextBox)this.GridView1.Rows[e.RowIndex].Cells[6].Controls[0];
-        string text2 = "update JobQualification set Institute=@Institute,Board_University=@Board_University,Exam=@Exam,YoPass=@YoPass,TotalMarks=@TotalMarks,OutOf=@OutOf,QualNum=@NewQualNum where ID=@ID and QualNum=@QualNum";
+        string qualNum = this.GridView1.DataKeys[e.RowIndex].Value.ToString();
+        System.Web.UI.WebControls.TextBox newQualNumBox = (System.Web.UI.WebControls.TextBox)this.GridView1.Rows[e.RowIndex].Cells[0].Controls[0];
+        System.Web.UI.WebControls.TextBox instituteBox = (System.Web.UI.WebControls.TextBox)this.GridView1.Rows[e.RowIndex].Cells[1].Controls[0];
+        System.Web.UI.WebControls.TextBox boardBox = (System.Web.UI.WebControls.TextBox)this.GridView1.Rows[e.RowIndex].Cells[2].Controls[0];
+        System.Web.UI.WebControls.TextBox examBox = (System.Web.UI.WebControls.TextBox)this.GridView1.Rows[e.RowIndex].Cells[3].Controls[0];
+        System.Web.UI.WebControls.TextBox yoPassBox = (System.Web.UI.WebControls.TextBox)this.GridView1.Rows[e.RowIndex].Cells[4].Controls[0];
+        System.Web.UI.WebControls.TextBox totalMarksBox = (System.Web.UI.WebControls.TextBox)this.GridView1.Rows[e.RowIndex].Cells[5].Controls[0];
+        System.Web.UI.WebControls.TextBox outOfBox = (System.Web.UI.WebControls.TextBox)this.GridView1.Rows[e.RowIndex].Cells[6].Controls[0];
+        string cmdText = "update JobQualification set Institute=@Institute,Board_University=@Board_University,Exam=@Exam,YoPass=@YoPass,TotalMarks=@TotalMarks,OutOf=@OutOf,QualNum=@NewQualNum where ID=@ID and QualNum=@QualNum";
         string id = this.Session["uid"].ToString();
         try {
             sqlConnection.Open();
-            sqlCommand = new System.Data.SqlClient.SqlCommand(text2, sqlConnection);
-            sqlCommand.Parameters.AddWithValue("@Institute", textBox2.Text);
-            sqlCommand.Parameters.AddWithValue("@Board_University", textBox3.Text);
-            sqlCommand.Parameters.AddWithValue("@Exam", textBox4.Text);
-            sqlCommand.Parameters.AddWithValue("@YoPass", textBox5.Text);
-            sqlCommand.Parameters.AddWithValue("@TotalMarks", textBox6.Text);
-            sqlCommand.Parameters.AddWithValue("@OutOf", textBox7.Text);
-            sqlCommand.Parameters.AddWithValue("@NewQualNum", textBox.Text);
+            sqlCommand = new System.Data.SqlClient.SqlCommand(cmdText, sqlConnection);
+            sqlCommand.Parameters.AddWithValue("@Institute", instituteBox.Text);
+            sqlCommand.Parameters.AddWithValue("@Board_University", boardBox.Text);
+            sqlCommand.Parameters.AddWithValue("@Exam", examBox.Text);
+            sqlCommand.Parameters.AddWithValue("@YoPass", yoPassBox.Text);
+            sqlCommand.Parameters.AddWithValue("@TotalMarks", totalMarksBox.Text);
+            sqlCommand.Parameters.AddWithValue("@OutOf", outOfBox.Text);
+            sqlCommand.Parameters.AddWithValue("@NewQualNum", newQualNumBox.Text);
             sqlCommand.Parameters.AddWithValue("@ID", id);
-            sqlCommand.Parameters.AddWithValue("@QualNum", text);
+            sqlCommand.Parameters.AddWithValue("@QualNum", qualNum);
             int num = sqlCommand.ExecuteNonQuery();
             if (num == 1) {
                 this.lblQualMsg.Text = "Qulification Details Updated Successfully";
@@ -1218,7 +1218,7 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
         this.ShowQual();
     }
     protected void GridView1_Delete(object sender, System.Web.UI.WebControls.GridViewDeleteEventArgs e) {
-        string text = this.GridView1.Rows[e.RowIndex].Cells[0].Text;
+        string qualNum = this.GridView1.Rows[e.RowIndex].Cells[0].Text;
         string cmdText = "delete from JobQualification where ID=@ID and QualNum=@QualNum";
         string id = this.Session["uid"].ToString();
         string s = NORROZA.GlobalConnection.common();
@@ -1228,7 +1228,7 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
             sqlConnection.Open();
             sqlCommand = new System.Data.SqlClient.SqlCommand(cmdText, sqlConnection);
             sqlCommand.Parameters.AddWithValue("@ID", id);
-            sqlCommand.Parameters.AddWithValue("@QualNum", text);
+            sqlCommand.Parameters.AddWithValue("@QualNum", qualNum);
             int num = sqlCommand.ExecuteNonQuery();
             if (num == 1) {
                 this.lblQualMsg.Text = "Qulification Details Deleted Successfully";
@@ -1253,11 +1253,11 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
     protected void inkSubmit_Click(object sender, System.EventArgs e) {
         string s = NORROZA.GlobalConnection.common();
         System.Data.SqlClient.SqlConnection sqlConnection = new System.Data.SqlClient.SqlConnection(s);
-        string text = "insert into JobQualification (ID,Institute,Board_University,Exam,YoPass,TotalMarks,OutOf,QualNum) Values(@ID,@Institute,@Board_University,@Exam,@YoPass,@TotalMarks,@OutOf,@QualNum)";
+        string insertText = "insert into JobQualification (ID,Institute,Board_University,Exam,YoPass,TotalMarks,OutOf,QualNum) Values(@ID,@Institute,@Board_University,@Exam,@YoPass,@TotalMarks,@OutOf,@QualNum)";
         string cmdText = "select QualNum from JobQualification where ID=@ID";
         string id = this.Session["uid"].ToString();
         System.Data.SqlClient.SqlCommand sqlCommand = null;
-        int num = 0;
+        int found = 0;
         try {
             sqlConnection.Open();
             sqlCommand = new System.Data.SqlClient.SqlCommand(cmdText, sqlConnection);
@@ -1269,15 +1269,15 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
             for (int i = 0; i < dataSet.Tables[0].Rows.Count; i++) {
                 if (dataSet.Tables[0].Rows[i][0].ToString() == this.QualNum.Text) {
                     this.lblQualMsg.Text = "This Qualification No.Already Exists For This ID";
-                    num = 1;
+                    found = 1;
                     break;
                 }
             }
-            if (num == 1) {
+            if (found == 1) {
                 this.lblQualMsg.Text = "This Qualification No.Already Exists For This ID";
             }
             else {
-                sqlCommand = new System.Data.SqlClient.SqlCommand(text, sqlConnection);
+                sqlCommand = new System.Data.SqlClient.SqlCommand(insertText, sqlConnection);
                 sqlCommand.Parameters.AddWithValue("@ID", id);
                 sqlCommand.Parameters.AddWithValue("@Institute", this.txtIns.Text);
                 sqlCommand.Parameters.AddWithValue("@Board_University", this.txtBoard.Text);
@@ -1286,8 +1286,8 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
                 sqlCommand.Parameters.AddWithValue("@TotalMarks", this.txtMarks.Text);
                 sqlCommand.Parameters.AddWithValue("@OutOf", this.txtOutOf.Text);
                 sqlCommand.Parameters.AddWithValue("@QualNum", this.QualNum.Text);
-                int num2 = sqlCommand.ExecuteNonQuery();
-                if (num2 == 1) {
+                int num = sqlCommand.ExecuteNonQuery();
+                if (num == 1) {
                     this.lblQualMsg.Text = "Qualification Details Inserted Successfully";
                     this.ShowQual();
                 }
@@ -1317,7 +1317,7 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
         }
     }
     protected void GridView2_Delete(object sender, System.Web.UI.WebControls.GridViewDeleteEventArgs e) {
-        string text = this.GridView2.Rows[e.RowIndex].Cells[0].Text;
+        string expNum = this.GridView2.Rows[e.RowIndex].Cells[0].Text;
         string cmdText = "delete from JobExperience where ID=@ID and ExpNum=@ExpNum";
         string id = this.Session["uid"].ToString();
         string s = NORROZA.GlobalConnection.common();
@@ -1327,7 +1327,7 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
             sqlConnection.Open();
             sqlCommand = new System.Data.SqlClient.SqlCommand(cmdText, sqlConnection);
             sqlCommand.Parameters.AddWithValue("@ID", id);
-            sqlCommand.Parameters.AddWithValue("@ExpNum", text);
+            sqlCommand.Parameters.AddWithValue("@ExpNum", expNum);
             int num = sqlCommand.ExecuteNonQuery();
             if (num == 1) {
                 this.lblExpMsg.Text = "Experience Details Deleted Successfully";
@@ -1353,24 +1353,24 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
         string s = NORROZA.GlobalConnection.common();
         System.Data.SqlClient.SqlConnection sqlConnection = new System.Data.SqlClient.SqlConnection(s);
         System.Data.SqlClient.SqlCommand sqlCommand = null;
-        string text = this.GridView2.DataKeys[e.RowIndex].Value.ToString();
-        System.Web.UI.WebControls.TextBox textBox = (System.Web.UI.WebControls.TextBox)this.GridView2.Rows[e.RowIndex].Cells[0].Controls[0];
-        System.Web.UI.WebControls.TextBox textBox2 = (System.Web.UI.WebControls.TextBox)this.GridView2.Rows[e.RowIndex].Cells[1].Controls[0];
-        System.Web.UI.WebControls.TextBox textBox3 = (System.Web.UI.WebControls.TextBox)this.GridView2.Rows[e.RowIndex].Cells[2].Controls[0];
-        System.Web.UI.WebControls.TextBox textBox4 = (System.Web.UI.WebControls.TextBox)this.GridView2.Rows[e.RowIndex].Cells[3].Controls[0];
-        System.Web.UI.WebControls.TextBox textBox5 = (System.Web.UI.WebControls.TextBox)this.GridView2.Rows[e.RowIndex].Cells[4].Controls[0];
-        string text2 = "update JobExperience set CompanyDetails=@CompanyDetails,Salary=@Salary,Duration=@Duration,FieldOfWork=@FieldOfWork,ExpNum=@NewExpNum where ID=@ID and ExpNum=@ExpNum";
+        string expNum = this.GridView2.DataKeys[e.RowIndex].Value.ToString();
+        System.Web.UI.WebControls.TextBox newExpNumBox = (System.Web.UI.WebControls.TextBox)this.GridView2.Rows[e.RowIndex].Cells[0].Controls[0];
+        System.Web.UI.WebControls.TextBox companyBox = (System.Web.UI.WebControls.TextBox)this.GridView2.Rows[e.RowIndex].Cells[1].Controls[0];
+        System.Web.UI.WebControls.TextBox salaryBox = (System.Web.UI.WebControls.TextBox)this.GridView2.Rows[e.RowIndex].Cells[2].Controls[0];
+        System.Web.UI.WebControls.TextBox durationBox = (System.Web.UI.WebControls.TextBox)this.GridView2.Rows[e.RowIndex].Cells[3].Controls[0];
+        System.Web.UI.WebControls.TextBox fieldOfWorkBox = (System.Web.UI.WebControls.TextBox)this.GridView2.Rows[e.RowIndex].Cells[4].Controls[0];
+        string cmdText = "update JobExperience set CompanyDetails=@CompanyDetails,Salary=@Salary,Duration=@Duration,FieldOfWork=@FieldOfWork,ExpNum=@NewExpNum where ID=@ID and ExpNum=@ExpNum";
         string id = this.Session["uid"].ToString();
         try {
             sqlConnection.Open();
-            sqlCommand = new System.Data.SqlClient.SqlCommand(text2, sqlConnection);
-            sqlCommand.Parameters.AddWithValue("@CompanyDetails", textBox2.Text);
-            sqlCommand.Parameters.AddWithValue("@Salary", textBox3.Text);
-            sqlCommand.Parameters.AddWithValue("@Duration", textBox4.Text);
-            sqlCommand.Parameters.AddWithValue("@FieldOfWork", textBox5.Text);
-            sqlCommand.Parameters.AddWithValue("@NewExpNum", textBox.Text);
+            sqlCommand = new System.Data.SqlClient.SqlCommand(cmdText, sqlConnection);
+            sqlCommand.Parameters.AddWithValue("@CompanyDetails", companyBox.Text);
+            sqlCommand.Parameters.AddWithValue("@Salary", salaryBox.Text);
+            sqlCommand.Parameters.AddWithValue("@Duration", durationBox.Text);
+            sqlCommand.Parameters.AddWithValue("@FieldOfWork", fieldOfWorkBox.Text);
+            sqlCommand.Parameters.AddWithValue("@NewExpNum", newExpNumBox.Text);
             sqlCommand.Parameters.AddWithValue("@ID", id);
-            sqlCommand.Parameters.AddWithValue("@ExpNum", text);
+            sqlCommand.Parameters.AddWithValue("@ExpNum", expNum);
             int num = sqlCommand.ExecuteNonQuery();
             if (num == 1) {
                 this.lblExpMsg.Text = "Experience Details Updated Successfully";
@@ -1413,11 +1413,11 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
     protected void lnkSubmitExp_Click(object sender, System.EventArgs e) {
         string s = NORROZA.GlobalConnection.common();
         System.Data.SqlClient.SqlConnection sqlConnection = new System.Data.SqlClient.SqlConnection(s);
-        string text = "insert into JobExperience (ID,CompanyDetails,Salary,Duration,FieldOfWork,ExpNum) Values(@ID,@CompanyDetails,@Salary,@Duration,@FieldOfWork,@ExpNum)";
+        string insertText = "insert into JobExperience (ID,CompanyDetails,Salary,Duration,FieldOfWork,ExpNum) Values(@ID,@CompanyDetails,@Salary,@Duration,@FieldOfWork,@ExpNum)";
         string cmdText = "select ExpNum from JobExperience where ID=@ID";
         string id = this.Session["uid"].ToString();
         System.Data.SqlClient.SqlCommand sqlCommand = null;
-        int num = 0;
+        int found = 0;
         try {
             sqlConnection.Open();
             sqlCommand = new System.Data.SqlClient.SqlCommand(cmdText, sqlConnection);
@@ -1429,23 +1429,23 @@ public class CandidateUpdate : System.Web.UI.Page, System.Web.SessionState.IRequ
             for (int i = 0; i < dataSet.Tables[0].Rows.Count; i++) {
                 if (dataSet.Tables[0].Rows[i][0].ToString() == this.ExpNum.Text) {
                     this.lblExpMsg.Text = "This Experience No. Already Exists For This ID";
-                    num = 1;
+                    found = 1;
                     break;
                 }
             }
-            if (num == 1) {
+            if (found == 1) {
                 this.lblExpMsg.Text = "This Experience No. Already Exists For This ID";
             }
             else {
-                sqlCommand = new System.Data.SqlClient.SqlCommand(text, sqlConnection);
+                sqlCommand = new System.Data.SqlClient.SqlCommand(insertText, sqlConnection);
                 sqlCommand.Parameters.AddWithValue("@ID", id);
                 sqlCommand.Parameters.AddWithValue("@CompanyDetails", this.ExpComapny.Text);
                 sqlCommand.Parameters.AddWithValue("@Salary", this.ExpSal.Text);
                 sqlCommand.Parameters.AddWithValue("@Duration", this.ExpDuration.Text);
                 sqlCommand.Parameters.AddWithValue("@FieldOfWork", this.ExpFieldOfWork.Text);
                 sqlCommand.Parameters.AddWithValue("@ExpNum", this.ExpNum.Text);
-                int num2 = sqlCommand.ExecuteNonQuery();
-                if (num2 == 1) {
+                int num = sqlCommand.ExecuteNonQuery();
+                if (num == 1) {
                     this.lblExpMsg.Text = "Experience Details Inserted Successfully";
                     this.ShowExp();
                 }
