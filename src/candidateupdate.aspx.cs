@@ -853,7 +853,7 @@ public partial class CandidateUpdate : System.Web.UI.Page
 
         // Read from file stream.
 
-        decimal h = stream.Read(data, 0, Convert.ToInt32(stream.Length));
+        decimal size = stream.Read(data, 0, Convert.ToInt32(stream.Length));
 
         // Create string builder for query.
         System.Text.StringBuilder builder = new System.Text.StringBuilder();
@@ -873,7 +873,7 @@ public partial class CandidateUpdate : System.Web.UI.Page
         sqlCmd.Parameters.AddWithValue("@createdate", DateTime.Now.ToString());
         sqlCmd.Parameters.AddWithValue("@surename", Path.GetFileName(stream.Name));
         sqlCmd.Parameters.AddWithValue("@type", MimeMapping.GetMimeMapping(stream.Name));
-        sqlCmd.Parameters.AddWithValue("@size", h);
+        sqlCmd.Parameters.AddWithValue("@size", size);
 
         Con.Open();
         sqlCmd.ExecuteNonQuery();

@@ -162,7 +162,6 @@ sealed class TdsWriter
     readonly BinaryWriter w;
     public TdsWriter() { w = new BinaryWriter(ms); }
     public byte[] ToArray() { w.Flush(); return ms.ToArray(); }
-    public BinaryWriter W => w;
 
     public void BVarChar(string s) { s ??= ""; if (s.Length > 255) s = s[..255]; w.Write((byte)s.Length); w.Write(Encoding.Unicode.GetBytes(s)); }
     public void UsVarChar(string s) { w.Write((ushort)s.Length); w.Write(Encoding.Unicode.GetBytes(s)); }
